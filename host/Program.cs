@@ -16,11 +16,13 @@ namespace RogueRunner.Host
             Engine.Reset(args.Length > 0 ? args[0] : "splash");
             string line;
             while (!Engine.quit && (line = Console.ReadLine()) != null)
-                Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+                Run(line);
         }
 
-        static void Run(string[] words)
+        // One typed command.
+        public static void Run(string line)
         {
+            string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) return;
             GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
             KeyCode key;

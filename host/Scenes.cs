@@ -107,10 +107,10 @@ namespace RogueRunner.Host
             canvas.AddComponent<Canvas>();
             blinking_loading loading = canvas.AddComponent<blinking_loading>();
             loading.bg_load = Placeholder(canvas, "bg_load");
-            loading.loading_text1 = Placeholder(canvas, "loading_text1");
-            loading.loading_text2 = Placeholder(canvas, "loading_text2");
-            loading.loading_text3 = Placeholder(canvas, "loading_text3");
-            loading.loading_text4 = Placeholder(canvas, "loading_text4");
+            loading.loading_text1 = Placeholder(loading.bg_load, "loading_text1");
+            loading.loading_text2 = Placeholder(loading.bg_load, "loading_text2");
+            loading.loading_text3 = Placeholder(loading.bg_load, "loading_text3");
+            loading.loading_text4 = Placeholder(loading.bg_load, "loading_text4");
         }
 
         static void ScoreKeeper()

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -5,7 +7,7 @@ using RogueRunner.Host;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Loads a scene through the host's own scene code and runs frames, as the host does.
+// Loads a scene through the host's own scene code and plays it with the host's typed commands.
 static class Game
 {
     public static void Load(string scene)
@@ -14,9 +16,21 @@ static class Game
         Engine.Reset(scene);
     }
 
-    public static void Wait(int frames)
+    // Runs typed commands and returns what they printed.
+    public static string Play(params string[] commands)
     {
-        for (int n = 0; n < frames; n++) Engine.Frame();
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            foreach (string command in commands) Program.Run(command);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return output.ToString();
     }
 
     public static string Scene
