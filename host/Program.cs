@@ -70,7 +70,8 @@ namespace RogueRunner.Host
                 Console.WriteLine(Path(go.transform) + " " + go.transform.position.x.ToString("0.00", CultureInfo.InvariantCulture) + ", " + go.transform.position.y.ToString("0.00", CultureInfo.InvariantCulture));
         }
 
-        static string Path(Transform t)
+        // An object's path of parent and child names, as show prints it.
+        public static string Path(Transform t)
         {
             return t.parent == null ? t.gameObject.name : Path(t.parent) + "/" + t.gameObject.name;
         }

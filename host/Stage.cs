@@ -28,9 +28,9 @@ namespace RogueRunner.Host
             Make("destroyer", "destroyer", -9, -2).AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 20);
             Make("coll_bottom", "coll_bottom", 0, -3.6f);
             GameObject rider = GameObject.FindWithTag("yaoming");
-            GameObject lol = Enemy<enemy_ai, enemy_event, enemy_aib, destroy_coll1, aim>(1, "lol", -8, -1.5f);
-            GameObject gusta = Enemy<enemy_ai2, enemy_event2, enemy_ai2b, destroy_coll2, aim2>(2, "gusta", -13, -2.2f);
-            GameObject troll = Enemy<enemy_ai3, enemy_event3, enemy_ai3b, destroy_coll3, aim3>(3, "troll", -18, -2.9f);
+            GameObject lol = Enemy<enemy_ai, enemy_event, enemy_aib, destroy_coll1, aim>(1, "lol", -10, -1.5f);
+            GameObject gusta = Enemy<enemy_ai2, enemy_event2, enemy_ai2b, destroy_coll2, aim2>(2, "gusta", -16, -2.2f);
+            GameObject troll = Enemy<enemy_ai3, enemy_event3, enemy_ai3b, destroy_coll3, aim3>(3, "troll", -22, -2.9f);
             Inspect(troll.AddComponent<enemy_ai_troll>(), "target", rider.transform, "move_speed", 10f, "max_distance", 5f, "max_distance2", 8f, "z_position1", 7, "z_position2", 2);
             Inspect(Make("enemy_layer_sistem").AddComponent<enemy_layer_sistem>(), "enemy_1", lol.transform, "enemy_2", gusta.transform, "enemy_3", troll.transform);
             GameObject spawn = Make("granade_spawn", "granade_spawn", troll.transform.position.x + 0.5f, troll.transform.position.y + 0.5f, troll);
@@ -116,11 +116,11 @@ namespace RogueRunner.Host
             sprite.AddComponent<SpriteRenderer>();
             Inspect(Fill(sprite.AddComponent<TEvent>()), "hit_value", 10);
             Clip(sprite, "enemy_get_hit", 1f, 0, "enemy_gethit");
-            if (n == 1) Clip(sprite, "enemy_strike_b", 1f, 0.5f, "enemy_strike");
-            if (n == 2) Clip(sprite, "enemy_strike_b", 1f, 0.2f, "swing", 0.4f, "swing2", 0.5f, "enemy_strike", 0.6f, "chain");
+            if (n == 1) Clip(sprite, "enemy_strike_b", 1.5f, 0.75f, "enemy_strike");
+            if (n == 2) Clip(sprite, "enemy_strike_b", 1.5f, 0.3f, "swing", 0.6f, "swing2", 0.75f, "enemy_strike", 0.9f, "chain");
             if (n == 3)
             {
-                Clip(sprite, "enemy_strike_b", 1f, 0.2f, "laugh_strike", 0.5f, "enemy_strike", 0.8f, "enemy_strike_trollb");
+                Clip(sprite, "enemy_strike_b", 1.5f, 0.3f, "laugh_strike", 0.75f, "enemy_strike", 1.2f, "enemy_strike_trollb");
                 Clip(sprite, "enemy_strike_a", 1f, 0.2f, "enemy_throw", 0.5f, "enemy_strike_trolla");
                 Fill(sprite.AddComponent<enemy_event_troll>());
             }

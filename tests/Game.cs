@@ -45,11 +45,6 @@ static class Game
 
     public static bool Shown(string path)
     {
-        return Engine.Objects.Any(o => o.activeInHierarchy && Path(o.transform) == path);
-    }
-
-    static string Path(Transform t)
-    {
-        return t.parent == null ? t.gameObject.name : Path(t.parent) + "/" + t.gameObject.name;
+        return Engine.Objects.Any(o => o.activeInHierarchy && Program.Path(o.transform) == path);
     }
 }

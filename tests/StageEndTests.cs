@@ -22,8 +22,8 @@ public class StageEndTests
     static void Stage(string scene)
     {
         Game.Load(scene);
-        Game.Play("wait 1");
         Game.Script<item_spawn>().enabled = false;
+        Game.Play("wait 1");
     }
 
     static void BeatTheEnemies()

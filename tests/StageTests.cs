@@ -24,8 +24,8 @@ public class StageTests
     static void Stage(string scene = "stage_1")
     {
         Game.Load(scene);
-        Game.Play("wait 1");
         Game.Script<item_spawn>().enabled = false;
+        Game.Play("wait 1");
     }
 
     // Puts a copy of the stage's own item prefab on the road at the rider.
@@ -33,6 +33,13 @@ public class StageTests
     {
         GameObject prefab = Game.Script<item_spawn>().items.First(i => i.GetComponent<T>() != null);
         return Object.Instantiate(prefab, new Vector3(x, Rider.transform.position.y, 0), new Quaternion());
+    }
+
+    // Waits until lol rides alongside, behind the rider.
+    static void Alongside()
+    {
+        enemy_ai lol = Game.Script<enemy_ai>();
+        for (int frames = 0; lol.transform.position.x < Rider.transform.position.x - lol.x_towdist && frames < 1000; frames++) Game.Play("wait 1");
     }
 
     static void GrabAndThrow()
@@ -102,7 +109,7 @@ public class StageTests
     public void ThrownItemHitsTheEnemyScoresAndTakesItsHealth()
     {
         Stage();
-        Game.Play("wait 340");
+        Alongside();
         enemy_ai lol = Game.Script<enemy_ai>();
         GameObject item = Drop<item_control>();
         Game.Play("send touch_button press_grab", "wait 3", "send touch_button unpress_grab");
@@ -121,7 +128,7 @@ public class StageTests
     public void GasExplodesOnTheEnemy()
     {
         Stage();
-        Game.Play("wait 340");
+        Alongside();
         Drop<item_controlgas>();
         GrabAndThrow();
         Assert.Equal(20, Navigator.score2);
@@ -133,7 +140,7 @@ public class StageTests
     public void ClothSendsTheEnemyAwayForAWhileAndScoresTen()
     {
         Stage();
-        Game.Play("wait 340");
+        Alongside();
         enemy_ai lol = Game.Script<enemy_ai>();
         Drop<item_controlcloth>();
         GrabAndThrow();
@@ -163,7 +170,7 @@ public class StageTests
     {
         Stage();
         enemy_ai lol = Game.Script<enemy_ai>();
-        Game.Play("wait 340");
+        Alongside();
         int frames = 0;
         while (Rider.yao_health == 30 && frames++ < 120) Game.Play("wait 1");
         Assert.Equal(20, Rider.yao_health);
@@ -183,7 +190,7 @@ public class StageTests
     public void EnemyHitTwiceRetreatsAndHealsTwenty()
     {
         Stage();
-        Game.Play("wait 340");
+        Alongside();
         enemy_ai lol = Game.Script<enemy_ai>();
         Drop<item_control>();
         GrabAndThrow();
@@ -259,7 +266,7 @@ public class StageTests
     public void PoliceIconBringsThePoliceSendsTheEnemiesOffAndStopsTheTimer()
     {
         Stage();
-        Game.Play("wait 100");
+        Alongside();
         Drop<police_icon>();
         Game.Play("send touch_button press_grab", "wait 2", "send touch_button unpress_grab", "wait 1");
         Assert.Equal("/ POLICE : ON", Hud("font_police"));
