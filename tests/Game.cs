@@ -16,6 +16,19 @@ static class Game
         Engine.Reset(scene);
     }
 
+    // A stage with no random items: a test drops the ones it needs.
+    public static void Stage(string scene)
+    {
+        Load(scene);
+        Script<item_spawn>().enabled = false;
+        Play("wait 1");
+    }
+
+    public static string Text(string tag)
+    {
+        return GameObject.FindWithTag(tag).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
     // Runs typed commands and returns what they printed.
     public static string Play(params string[] commands)
     {

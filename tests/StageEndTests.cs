@@ -14,18 +14,6 @@ public class StageEndTests
         get { return Game.Script<score_sistem>(); }
     }
 
-    static string Text(string tag)
-    {
-        return GameObject.FindWithTag(tag).GetComponent<Text>().text;
-    }
-
-    static void Stage(string scene)
-    {
-        Game.Load(scene);
-        Game.Script<item_spawn>().enabled = false;
-        Game.Play("wait 1");
-    }
-
     static void BeatTheEnemies()
     {
         Game.Script<enemy_ai>().enemy_health = 0;
@@ -50,7 +38,7 @@ public class StageEndTests
     [Fact]
     public void BeatingTheEnemiesBringsTheFinishLineTheBoardTheTallyAndTheRank()
     {
-        Stage("stage_1");
+        Game.Stage("stage_1");
         Navigator.score1 = 30;
         Navigator.score2 = 60;
         Navigator.min_score4 = 10;
@@ -69,19 +57,19 @@ public class StageEndTests
         Assert.False(Game.Shown("bike_yao/flag_1"));
         Assert.True(Game.Script<finish_line>().stop_bg);
         Game.Play("wait 20");
-        Assert.Equal(":   21", Text("font_accomplished3"));
-        Assert.Equal(":   10", Text("font_accomplished7"));
+        Assert.Equal(":   21", Game.Text("font_accomplished3"));
+        Assert.Equal(":   10", Game.Text("font_accomplished7"));
         WaitFor("all_navigator/go_button/next_button_allstage");
-        Assert.Equal(":   30", Text("font_accomplished2"));
-        Assert.Equal(":   80", Text("font_accomplished8"));
-        Assert.Equal("C", Text("font_accomplished9"));
+        Assert.Equal(":   30", Game.Text("font_accomplished2"));
+        Assert.Equal(":   80", Game.Text("font_accomplished8"));
+        Assert.Equal("C", Game.Text("font_accomplished9"));
         Assert.Equal(180, Keeper.total_score);
     }
 
     [Fact]
     public void HoleStageIsWonWhenTheScoreReachesMaxHole()
     {
-        Stage("stage_3");
+        Game.Stage("stage_3");
         Assert.True(Game.Shown("all_navigator/order_sign"));
         Navigator.score1 = 60;
         Game.Play("wait 1");
@@ -94,7 +82,7 @@ public class StageEndTests
     [Fact]
     public void TheInterstitialShowsOnce120FramesAfterTheWin()
     {
-        Stage("stage_1");
+        Game.Stage("stage_1");
         BeatTheEnemies();
         Assert.DoesNotContain("interstitial shown", Game.Play("wait 118"));
         Assert.Contains("ad: interstitial shown", Game.Play("wait 1"));
@@ -106,7 +94,7 @@ public class StageEndTests
     {
         foreach (int stage in new[] { 1, 12 })
         {
-            Stage("stage_" + stage);
+            Game.Stage("stage_" + stage);
             Keeper.failed_number = 2;
             BeatTheEnemies();
             WaitFor("all_navigator/go_button/next_button_allstage");
@@ -123,7 +111,7 @@ public class StageEndTests
     [Fact]
     public void ContinueReloadsTheStageAndNoReturnsToTheLandingPage()
     {
-        Stage("stage_4");
+        Game.Stage("stage_4");
         Die();
         Assert.Contains("scene: stage_4", Game.Play("click yes_button_allstage"));
         Game.Script<item_spawn>().enabled = false;
@@ -134,7 +122,7 @@ public class StageEndTests
     [Fact]
     public void ExitButtonReturnsToTheLandingPageWithItsSoundAndPressedImage()
     {
-        Stage("stage_2");
+        Game.Stage("stage_2");
         exit_button_all exit = Game.Script<exit_button_all>();
         Image image = GameObject.FindWithTag("image_exit").GetComponent<Image>();
         Game.Play("send exit_button_all press_exit");
@@ -158,14 +146,14 @@ public class StageEndTests
     [InlineData(3, 60, 20, "D")]
     public void RankRulesOfBothKindsOfStage(int stage, int score, int holesHit, string rank)
     {
-        Stage("stage_" + stage);
+        Game.Stage("stage_" + stage);
         Navigator.score1 = score + holesHit;
         Navigator.min_score1 = holesHit;
         Navigator.limit_min_score1 = holesHit;
         Navigator.rank = true;
         Navigator.timer_rank = 99;
         Game.Play("wait 1");
-        Assert.Equal(rank, Text("font_accomplished9"));
+        Assert.Equal(rank, Game.Text("font_accomplished9"));
     }
 
     [Theory]
@@ -175,7 +163,7 @@ public class StageEndTests
     [InlineData("stage_1", 4, "stage_1", 0)]
     public void FromTheThirdFailureContinueGoesBackAStageForTwentyPoints(string scene, int failedBefore, string next, int change)
     {
-        Stage(scene);
+        Game.Stage(scene);
         Keeper.total_score = 100;
         Keeper.failed_number = failedBefore;
         Die();

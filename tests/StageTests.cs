@@ -15,19 +15,6 @@ public class StageTests
         get { return Game.Script<all_navigator>(); }
     }
 
-    static string Hud(string tag)
-    {
-        return GameObject.FindWithTag(tag).GetComponent<Text>().text;
-    }
-
-    // A stage with no random items: the test drops the ones it needs.
-    static void Stage(string scene = "stage_1")
-    {
-        Game.Load(scene);
-        Game.Script<item_spawn>().enabled = false;
-        Game.Play("wait 1");
-    }
-
     // Puts a copy of the stage's own item prefab on the road at the rider.
     static GameObject Drop<T>(float x = 2.3f) where T : Component
     {
@@ -53,10 +40,10 @@ public class StageTests
     {
         Game.Load("stage_1");
         Game.Play("wait 1");
-        Assert.Equal("SCORE : 0", Hud("font_score"));
-        Assert.Equal("/ TIMER : 3600", Hud("font_timer"));
-        Assert.Equal("/ SHIELD : OFF", Hud("font_shield"));
-        Assert.Equal("/ POLICE : OFF", Hud("font_police"));
+        Assert.Equal("SCORE : 0", Game.Text("font_score"));
+        Assert.Equal("/ TIMER : 3600", Game.Text("font_timer"));
+        Assert.Equal("/ SHIELD : OFF", Game.Text("font_shield"));
+        Assert.Equal("/ POLICE : OFF", Game.Text("font_police"));
         Assert.True(Game.Shown("bike_yao/yao_blood/heart3"));
         Assert.False(Game.Script<stage_sound>().sound.isPlaying);
         float rocket = Game.Script<rocket>().transform.position.y;
@@ -69,13 +56,13 @@ public class StageTests
         Assert.True(Game.Script<bg_scroll>().GetComponent<Renderer>().material.mainTextureOffset.x > 0);
         Game.Play("wait 180");
         Assert.False(Game.Shown("stage_blinking"));
-        Assert.Equal("/ TIMER : 3390", Hud("font_timer"));
+        Assert.Equal("/ TIMER : 3390", Game.Text("font_timer"));
     }
 
     [Fact]
     public void RiderMovesWithKeysAndTouchButtonsAndStopsAtTheRoadEdge()
     {
-        Stage();
+        Game.Stage("stage_1");
         float y = Rider.transform.position.y;
         Game.Play("hold W", "wait 10", "release W");
         Assert.Equal(y + 0.5f, Rider.transform.position.y, 3);
@@ -108,7 +95,7 @@ public class StageTests
     [Fact]
     public void ThrownItemHitsTheEnemyScoresAndTakesItsHealth()
     {
-        Stage();
+        Game.Stage("stage_1");
         Alongside();
         enemy_ai lol = Game.Script<enemy_ai>();
         GameObject item = Drop<item_control>();
@@ -127,7 +114,7 @@ public class StageTests
     [Fact]
     public void GasExplodesOnTheEnemy()
     {
-        Stage();
+        Game.Stage("stage_1");
         Alongside();
         Drop<item_controlgas>();
         GrabAndThrow();
@@ -139,7 +126,7 @@ public class StageTests
     [Fact]
     public void ClothSendsTheEnemyAwayForAWhileAndScoresTen()
     {
-        Stage();
+        Game.Stage("stage_1");
         Alongside();
         enemy_ai lol = Game.Script<enemy_ai>();
         Drop<item_controlcloth>();
@@ -157,18 +144,18 @@ public class StageTests
     [Fact]
     public void ThrowThatFallsToTheRoadCostsTen()
     {
-        Stage();
+        Game.Stage("stage_1");
         Drop<item_control>();
         GrabAndThrow();
         Game.Play("wait 60");
         Assert.Equal(10, Navigator.min_score4);
-        Assert.Equal("SCORE : -10", Hud("font_score"));
+        Assert.Equal("SCORE : -10", Game.Text("font_score"));
     }
 
     [Fact]
     public void EnemyAlongsideStrikesTwiceThenFallsBack()
     {
-        Stage();
+        Game.Stage("stage_1");
         enemy_ai lol = Game.Script<enemy_ai>();
         Alongside();
         int frames = 0;
@@ -189,7 +176,7 @@ public class StageTests
     [Fact]
     public void EnemyHitTwiceRetreatsAndHealsTwenty()
     {
-        Stage();
+        Game.Stage("stage_1");
         Alongside();
         enemy_ai lol = Game.Script<enemy_ai>();
         Drop<item_control>();
@@ -209,7 +196,7 @@ public class StageTests
     [Fact]
     public void EnemyAtNoHealthDiesLosesItsCollidersAndCounts()
     {
-        Stage();
+        Game.Stage("stage_1");
         enemy_ai lol = Game.Script<enemy_ai>();
         lol.enemy_health = 0;
         Game.Play("wait 1");
@@ -225,7 +212,7 @@ public class StageTests
     [Fact]
     public void TrollThrowsAGrenadeThatCostsTheRiderTen()
     {
-        Stage();
+        Game.Stage("stage_1");
         enemy_ai_troll troll = Game.Script<enemy_ai_troll>();
         troll.trans_trolll = 2;
         troll.transform.position = new Vector3(-2.5f, -2.45f, 0);
@@ -239,7 +226,7 @@ public class StageTests
     [Fact]
     public void FirstAidHealsTenBelowFullHealth()
     {
-        Stage();
+        Game.Stage("stage_1");
         Rider.yao_health = 10;
         Drop<first_aid>();
         Game.Play("send touch_button press_grab", "wait 2", "send touch_button unpress_grab", "wait 1");
@@ -250,26 +237,26 @@ public class StageTests
     [Fact]
     public void ShieldIconTurnsTheShieldOnForFourHundredFrames()
     {
-        Stage();
+        Game.Stage("stage_1");
         Drop<shield_icon>();
         Game.Play("send touch_button press_grab", "wait 2", "send touch_button unpress_grab", "wait 1");
-        Assert.Equal("/ SHIELD : ON", Hud("font_shield"));
+        Assert.Equal("/ SHIELD : ON", Game.Text("font_shield"));
         Assert.True(Game.Shown("bike_yao/shield"));
         Game.Play("wait 398");
-        Assert.Equal("/ SHIELD : ON", Hud("font_shield"));
+        Assert.Equal("/ SHIELD : ON", Game.Text("font_shield"));
         Game.Play("wait 1");
-        Assert.Equal("/ SHIELD : OFF", Hud("font_shield"));
+        Assert.Equal("/ SHIELD : OFF", Game.Text("font_shield"));
         Assert.False(Game.Shown("bike_yao/shield"));
     }
 
     [Fact]
     public void PoliceIconBringsThePoliceSendsTheEnemiesOffAndStopsTheTimer()
     {
-        Stage();
+        Game.Stage("stage_1");
         Alongside();
         Drop<police_icon>();
         Game.Play("send touch_button press_grab", "wait 2", "send touch_button unpress_grab", "wait 1");
-        Assert.Equal("/ POLICE : ON", Hud("font_police"));
+        Assert.Equal("/ POLICE : ON", Game.Text("font_police"));
         Assert.True(Game.Script<enemy_ai>().back_fear);
         Assert.True(Game.Script<police>().transition);
         float enemy = Game.Script<enemy_ai>().transform.position.x, police = Game.Script<police>().transform.position.x;
@@ -279,14 +266,14 @@ public class StageTests
         Assert.True(Game.Script<enemy_ai>().transform.position.x < enemy);
         Assert.True(Game.Script<police>().transform.position.x > police);
         Game.Play("wait 540");
-        Assert.Equal("/ POLICE : OFF", Hud("font_police"));
+        Assert.Equal("/ POLICE : OFF", Game.Text("font_police"));
         Assert.True(Navigator.start_value < timer);
     }
 
     [Fact]
     public void TimerIconAddsTime()
     {
-        Stage();
+        Game.Stage("stage_1");
         Navigator.start_value = 1000;
         Drop<timer_icon>();
         Game.Play("send touch_button press_grab", "wait 3");
@@ -297,7 +284,7 @@ public class StageTests
     [Fact]
     public void HoleCostsAHeartAndTenWithRedScreenAndCaution()
     {
-        Stage();
+        Game.Stage("stage_1");
         Drop<hole>(3.5f);
         int frames = 0;
         while (Rider.yao_health == 30 && frames++ < 60) Game.Play("wait 1");
@@ -316,24 +303,24 @@ public class StageTests
     [Fact]
     public void PassingAHoleScoresTen()
     {
-        Stage();
+        Game.Stage("stage_1");
         Drop<hole>(3.5f).transform.position = new Vector3(3.5f, Rider.transform.position.y + 1.5f, 0);
         Game.Play("wait 60");
         Assert.Equal(30, Rider.yao_health);
         Assert.Equal(10, Navigator.score1);
-        Assert.Equal("SCORE : 10", Hud("font_score"));
+        Assert.Equal("SCORE : 10", Game.Text("font_score"));
     }
 
     [Fact]
     public void CautionFlashesFromSixHundredAndTimesUpAtZero()
     {
-        Stage();
+        Game.Stage("stage_1");
         Navigator.start_value = 600;
         Game.Play("wait 12");
         Assert.True(Game.Shown("all_navigator/caution_timer"));
         Navigator.start_value = 1;
         Game.Play("wait 2");
-        Assert.Equal("/ TIMER : 0", Hud("font_timer"));
+        Assert.Equal("/ TIMER : 0", Game.Text("font_timer"));
         Assert.True(Navigator.timesup);
         Assert.Equal(0, Rider.yao_health);
         Assert.True(Game.Shown("all_navigator/timesup_sign"));
@@ -345,7 +332,7 @@ public class StageTests
     [Fact]
     public void RiderAtNoHealthDiesOnceAndTheContinuePanelShows()
     {
-        Stage();
+        Game.Stage("stage_1");
         int failed = Game.Script<score_sistem>().failed_number;
         Rider.yao_health = 0;
         Game.Play("wait 2");
@@ -364,7 +351,7 @@ public class StageTests
     {
         foreach (string power in new[] { "shieldon", "policeon" })
         {
-            Stage();
+            Game.Stage("stage_1");
             typeof(bike_yao).GetField(power).SetValue(Rider, true);
             Game.Script<enemy_event>().gameObject.SendMessage("enemy_strike");
             Drop<hole>(2.6f);
@@ -377,7 +364,7 @@ public class StageTests
     [Fact]
     public void HealthIsCappedAtMaxHealth()
     {
-        Stage();
+        Game.Stage("stage_1");
         Rider.yao_health = 40;
         Game.Play("wait 1");
         Assert.Equal(30, Rider.yao_health);
