@@ -3,6 +3,8 @@
 // sound its inspector fields expect are blank placeholders.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -49,16 +51,9 @@ namespace RogueRunner.Host
             GameObject background = Make("bg_scroll_landing");
             background.AddComponent<Renderer>();
             background.AddComponent<bg_scroll_landing>().speed = 0.05f;
-            GameObject prompt = Make("press_play_button");
-            prompt.AddComponent<press_play_button>().button = Placeholder(prompt, "button", true);
-            GameObject play = Make("play_button", "Untagged", 0, -1.5f);
-            play_button playScript = play.AddComponent<play_button>();
-            playScript.loading_screen = Placeholder(play, "loading_screen");
-            playScript.button_sound = play.AddComponent<AudioSource>();
-            GameObject exit = Make("exit_game_button", "Untagged", 0, -3f);
-            exit_game_button exitScript = exit.AddComponent<exit_game_button>();
-            exitScript.exit_1 = Placeholder(exit, "exit_1", true);
-            exitScript.exit_2 = Placeholder(exit, "exit_2");
+            Fill(Make("press_play_button").AddComponent<press_play_button>(), "button");
+            Fill(Make("play_button", "Untagged", 0, -1.5f).AddComponent<play_button>());
+            Fill(Make("exit_game_button", "Untagged", 0, -3f).AddComponent<exit_game_button>(), "exit_1");
             Make("AddManager1").AddComponent<AddManager1>();
             Make("show_banner").AddComponent<show_banner>();
             Make("canvas_disable").AddComponent<Canvas>().gameObject.AddComponent<canvas_disable>();
@@ -68,20 +63,9 @@ namespace RogueRunner.Host
         static void Tutorial()
         {
             GameObject go = Make("go_button_tutorial", "Untagged", 6, -3.5f);
-            go_button_tutorial goScript = go.AddComponent<go_button_tutorial>();
             go.AddComponent<BoxCollider2D>();
-            goScript.go_1 = Placeholder(go, "go_1", true);
-            goScript.go_2 = Placeholder(go, "go_2");
-            goScript.bg_tutor1 = Placeholder(go, "bg_tutor1", true);
-            goScript.bg_tutor2 = Placeholder(go, "bg_tutor2");
-            goScript.bg_tutor3 = Placeholder(go, "bg_tutor3");
-            goScript.bg_tutor4 = Placeholder(go, "bg_tutor4");
-            goScript.button_sound = go.AddComponent<AudioSource>();
-            GameObject prev = Make("prev_button_tutorial", "Untagged", -6, -3.5f);
-            prev_button_tutorial prevScript = prev.AddComponent<prev_button_tutorial>();
-            prevScript.go_1 = Placeholder(prev, "go_1", true);
-            prevScript.go_2 = Placeholder(prev, "go_2");
-            prevScript.button_sound = prev.AddComponent<AudioSource>();
+            Fill(go.AddComponent<go_button_tutorial>(), "go_1", "bg_tutor1");
+            Fill(Make("prev_button_tutorial", "Untagged", -6, -3.5f).AddComponent<prev_button_tutorial>(), "go_1");
             Make("destroy_tutor").AddComponent<Canvas>().gameObject.AddComponent<destroy_tutor>();
             Make("disable_ads").AddComponent<disable_ads>();
             LoadingCanvas();
@@ -93,8 +77,7 @@ namespace RogueRunner.Host
             Make("final_range", "final_range", 0, -1).AddComponent<Text>();
             ScoreKeeper();
             Make("all_navigator_finish").AddComponent<all_navigator_finish>();
-            GameObject next = Make("next_button_final", "Untagged", 6, -3.5f);
-            next.AddComponent<next_button_final>().button_sound = next.AddComponent<AudioSource>();
+            Fill(Make("next_button_final", "Untagged", 6, -3.5f).AddComponent<next_button_final>());
             LoadingCanvas();
         }
 
@@ -133,6 +116,28 @@ namespace RogueRunner.Host
             GameObject go = Make(name, tag, parent.transform.position.x, parent.transform.position.y, parent);
             go.SetActive(shown);
             return go;
+        }
+
+        // What the inspector gives: each public GameObject field still empty gets a placeholder child
+        // named after it (inactive unless named in shown), each AudioSource field its own AudioSource,
+        // each Sprite field a blank sprite.
+        static T Fill<T>(T script, params string[] shown) where T : Component
+        {
+            foreach (FieldInfo field in script.GetType().GetFields().Where(f => f.GetValue(script) == null))
+            {
+                if (field.FieldType == typeof(GameObject)) field.SetValue(script, Placeholder(script.gameObject, field.Name, shown.Contains(field.Name)));
+                if (field.FieldType == typeof(AudioSource)) field.SetValue(script, script.gameObject.AddComponent<AudioSource>());
+                if (field.FieldType == typeof(Sprite)) field.SetValue(script, new Sprite(field.Name));
+            }
+            return script;
+        }
+
+        // Sets a script's public fields by name, as the inspector does.
+        static T Inspect<T>(T script, params object[] values) where T : Component
+        {
+            for (int i = 0; i < values.Length; i += 2)
+                script.GetType().GetField((string)values[i]).SetValue(script, values[i + 1]);
+            return script;
         }
 
         // An animator clip with its events given as time, message pairs.

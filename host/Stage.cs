@@ -228,27 +228,5 @@ namespace RogueRunner.Host
             sound.AddComponent<destroy_sounditem>();
             return Engine.MakePrefab(sound);
         }
-
-        // What the inspector gives: each public GameObject field still empty gets a placeholder child
-        // named after it (inactive unless named in shown), each AudioSource field its own AudioSource,
-        // each Sprite field a blank sprite.
-        static T Fill<T>(T script, params string[] shown) where T : Component
-        {
-            foreach (FieldInfo field in script.GetType().GetFields().Where(f => f.GetValue(script) == null))
-            {
-                if (field.FieldType == typeof(GameObject)) field.SetValue(script, Placeholder(script.gameObject, field.Name, shown.Contains(field.Name)));
-                if (field.FieldType == typeof(AudioSource)) field.SetValue(script, script.gameObject.AddComponent<AudioSource>());
-                if (field.FieldType == typeof(Sprite)) field.SetValue(script, new Sprite(field.Name));
-            }
-            return script;
-        }
-
-        // Sets a script's public fields by name, as the inspector does.
-        static T Inspect<T>(T script, params object[] values) where T : Component
-        {
-            for (int i = 0; i < values.Length; i += 2)
-                script.GetType().GetField((string)values[i]).SetValue(script, values[i + 1]);
-            return script;
-        }
     }
 }
