@@ -12,7 +12,7 @@ namespace RogueRunner.Host
     public static partial class Scenes
     {
         // Every third stage is one where the rider avoids holes to a score; the others fight.
-        public static bool HoleStage(int stage)
+        static bool HoleStage(int stage)
         {
             return stage % 3 == 0;
         }
@@ -64,7 +64,7 @@ namespace RogueRunner.Host
             {
                 GameObject background = Make("bg_scroll");
                 background.AddComponent<Renderer>();
-                typeof(bg_scroll).GetField("bg" + layer + "run").SetValue(background.AddComponent<bg_scroll>(), true);
+                Inspect(background.AddComponent<bg_scroll>(), "bg" + layer + "run", true);
             }
             Make("stage_blinking", "Untagged", 0, 1).AddComponent<SpriteRenderer>().gameObject.AddComponent<stage_blinking>();
             Make("rocket", "Untagged", -5, 2).AddComponent<rocket>().hor1 = true;
