@@ -109,7 +109,7 @@ namespace UnityEngine
             buildScene(scene);
         }
 
-        static GameObject Root(GameObject go)
+        internal static GameObject Root(GameObject go)
         {
             while (go.transform.parent != null) go = go.transform.parent.gameObject;
             return go;
@@ -137,7 +137,7 @@ namespace UnityEngine
             return new[] { go }.Concat(go.transform.children.SelectMany(c => Tree(c.gameObject)));
         }
 
-        internal static IEnumerable<T> Active<T>() where T : Behaviour
+        internal static List<T> Active<T>() where T : Behaviour
         {
             return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).Where(c => c.enabled).ToList();
         }
@@ -181,7 +181,7 @@ namespace UnityEngine
 
         static void Triggers()
         {
-            List<Collider2D> colliders = Active<Collider2D>().ToList();
+            List<Collider2D> colliders = Active<Collider2D>();
             HashSet<Tuple<Collider2D, Collider2D>> now = new HashSet<Tuple<Collider2D, Collider2D>>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)

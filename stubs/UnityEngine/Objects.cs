@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -33,9 +32,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = (target as GameObject) ?? ((Component)target).gameObject;
-            while (go.transform.parent != null) go = go.transform.parent.gameObject;
-            go.kept = true;
+            Engine.Root((target as GameObject) ?? ((Component)target).gameObject).kept = true;
         }
     }
 
