@@ -43,12 +43,14 @@ namespace RogueRunner.Host
                     return;
                 case "click/2":
                     if (target == null) break;
+                    Engine.Start();
                     target.SendMessage("OnMouseDown");
                     Engine.Frame();
                     target.SendMessage("OnMouseUp");
                     return;
                 case "send/3":
                     if (target == null) break;
+                    Engine.Start();
                     target.SendMessage(words[2]);
                     return;
                 case "show/1":

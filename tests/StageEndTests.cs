@@ -120,6 +120,17 @@ public class StageEndTests
     }
 
     [Fact]
+    public void ContinueClickedOnTheFrameThePanelShowsReloadsTheStage()
+    {
+        Game.Stage("stage_4");
+        Game.Script<bike_yao>().yao_health = 0;
+        WaitFor("all_navigator/continue_button/yes_button_allstage");
+        string output = Game.Play("click yes_button_allstage");
+        Assert.DoesNotContain("Exception", output);
+        Assert.Contains("scene: stage_4", output);
+    }
+
+    [Fact]
     public void ExitButtonReturnsToTheLandingPageWithItsSoundAndPressedImage()
     {
         Game.Stage("stage_2");

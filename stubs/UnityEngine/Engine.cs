@@ -67,13 +67,7 @@ namespace UnityEngine
             frameCount++;
             Time.time += deltaTime;
             List<GameObject> live = objects.ToList();
-            foreach (GameObject go in live)
-                foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
-                    if (go.activeInHierarchy && b.enabled && !b.started)
-                    {
-                        b.started = true;
-                        Call(b, "Start", null);
-                    }
+            Start(live);
             foreach (GameObject go in live)
                 foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
                     if (go.activeInHierarchy && b.enabled && b.started && b.gameObject.components.Contains(b))
@@ -93,6 +87,24 @@ namespace UnityEngine
                 pendingScene = null;
                 Load(scene);
             }
+        }
+
+        // Start, once, for each enabled behaviour on an active object that has not had it: the first
+        // step of a frame, and what the host runs before it delivers a typed message.
+        public static void Start()
+        {
+            Start(objects.ToList());
+        }
+
+        static void Start(List<GameObject> live)
+        {
+            foreach (GameObject go in live)
+                foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
+                    if (go.activeInHierarchy && b.enabled && !b.started)
+                    {
+                        b.started = true;
+                        Call(b, "Start", null);
+                    }
         }
 
         internal static void RequestLoad(string scene)
