@@ -52,7 +52,7 @@ namespace RogueRunner.Host
             item_spawn spawnerScript = spawner.AddComponent<item_spawn>();
             spawnerScript.items = holes
                 ? new[] { Hole(), Hole(), Item<item_control>(10), Item<first_aid>(0), Item<timer_icon>(0), Item<shield_icon>(0) }
-                : new[] { Item<item_control>(10), Item<item_controlgas>(20), Item<item_controlcloth>(0), Item<first_aid>(0), Item<shield_icon>(0), Item<police_icon>(0), Item<timer_icon>(0), Hole() };
+                : new[] { Item<item_control>(10), Item<item_controlgas>(40), Item<item_controlcloth>(0), Item<first_aid>(0), Item<shield_icon>(0), Item<police_icon>(0), Item<timer_icon>(0), Hole() };
             spawnerScript.max_spawn = spawnerScript.items.Length;
             GameObject police = Make("police", "police", -12, -1.2f);
             police policeScript = Fill(police.AddComponent<police>());

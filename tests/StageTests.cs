@@ -112,15 +112,16 @@ public class StageTests
     }
 
     [Fact]
-    public void GasExplodesOnTheEnemy()
+    public void GasExplodesOnTheEnemyForForty()
     {
         Game.Stage("stage_1");
         Alongside();
         Drop<item_controlgas>();
         GrabAndThrow();
-        Assert.Equal(20, Navigator.score2);
+        Assert.Equal(40, Navigator.score2);
         Assert.True(Game.Shown("enemy/explotion"));
-        Assert.Equal(80, Game.Script<enemy_ai>().enemy_health);
+        Assert.True(Game.Shown("enemy/yellow_forty"));
+        Assert.Equal(60, Game.Script<enemy_ai>().enemy_health);
     }
 
     [Fact]
