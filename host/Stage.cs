@@ -28,9 +28,11 @@ namespace RogueRunner.Host
             Make("destroyer", "destroyer", -9, -2).AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 20);
             Make("coll_bottom", "coll_bottom", 0, -3.6f);
             GameObject rider = GameObject.FindWithTag("yaoming");
-            GameObject lol = Enemy<enemy_ai, enemy_event, enemy_aib, destroy_coll1, aim>(1, "lol", -10, -1.5f);
-            GameObject gusta = Enemy<enemy_ai2, enemy_event2, enemy_ai2b, destroy_coll2, aim2>(2, "gusta", -16, -2.2f);
-            GameObject troll = Enemy<enemy_ai3, enemy_event3, enemy_ai3b, destroy_coll3, aim3>(3, "troll", -22, -2.9f);
+            // A hole stage is the order stage: its enemies keep out of the rider's reach (no chase speed).
+            float speed = holes ? 0 : 1.5f;
+            GameObject lol = Enemy<enemy_ai, enemy_event, enemy_aib, destroy_coll1, aim>(1, "lol", -10, -1.5f, speed);
+            GameObject gusta = Enemy<enemy_ai2, enemy_event2, enemy_ai2b, destroy_coll2, aim2>(2, "gusta", -16, -2.2f, speed);
+            GameObject troll = Enemy<enemy_ai3, enemy_event3, enemy_ai3b, destroy_coll3, aim3>(3, "troll", -22, -2.9f, speed);
             Inspect(troll.AddComponent<enemy_ai_troll>(), "target", rider.transform, "move_speed", 10f, "max_distance", 5f, "max_distance2", 8f, "z_position1", 7, "z_position2", 2);
             Inspect(Make("enemy_layer_sistem").AddComponent<enemy_layer_sistem>(), "enemy_1", lol.transform, "enemy_2", gusta.transform, "enemy_3", troll.transform);
             GameObject spawn = Make("granade_spawn", "granade_spawn", troll.transform.position.x + 0.5f, troll.transform.position.y + 0.5f, troll);
@@ -103,8 +105,8 @@ namespace RogueRunner.Host
         }
 
         // An enemy (enemy, enemy2, enemy3): its script, its sprite with the animator and events, its hit
-        // and cloth colliders, its aim, and the art its script expects.
-        static GameObject Enemy<TAi, TEvent, TAib, TDestroy, TAim>(int n, string name, float x, float y)
+        // and cloth colliders, its aim, and the art its script expects; it chases at speed, twice that to catch up.
+        static GameObject Enemy<TAi, TEvent, TAib, TDestroy, TAim>(int n, string name, float x, float y, float speed)
             where TAi : MonoBehaviour, new() where TEvent : MonoBehaviour, new() where TAib : MonoBehaviour, new()
             where TDestroy : MonoBehaviour, new() where TAim : MonoBehaviour, new()
         {
@@ -138,7 +140,7 @@ namespace RogueRunner.Host
                 Inspect(ai, part, sight);
             }
             Inspect(Fill(ai, "health100"), "maxdistance_x", 3f, "maxdistance_x2", 6f, "maxdistance_x3", 8f, "maxdistance_x4", 6f, "maxdistance_xsound", 6f, "maxdistance_xsound2", 6f,
-                "x_towdist", 2f, "y_towdist", 0.25f, "up_margin", -1.6f, "down_margin", -2.8f, "movespeed", 1.5f, "decrease_speed", 1.5f, "increase_speed", 3f,
+                "x_towdist", 2f, "y_towdist", 0.25f, "up_margin", -1.6f, "down_margin", -2.8f, "movespeed", speed, "decrease_speed", speed, "increase_speed", 2 * speed,
                 "movespeed_back", 6f, "movespeed_back2", 3f, "movespeed_back3", 7f, "movespeed_fear", 6f, "speed_transition1", 4f, "speed_transition2", 2f,
                 "limit_timer1", 20f, "limit_timer2", 20f, "limit_timer3", 20f, "limit_timer4", 30f, "limit_timer5", 60f, "limit_timer6", 60f, "limit_timer7", 60f, "z_position1", 5, "z_position2", 3);
             return enemy;

@@ -67,7 +67,7 @@ public class StageEndTests
     }
 
     [Fact]
-    public void HoleStageIsWonWhenTheScoreReachesMaxHole()
+    public void HoleStageWonAtMaxHoleGoesOnToTheGoPanelOutOfTheEnemiesReach()
     {
         Game.Stage("stage_3");
         Assert.True(Game.Shown("all_navigator/order_sign"));
@@ -77,6 +77,10 @@ public class StageEndTests
         Assert.True(Game.Shown("all_navigator/order_sign_complete"));
         WaitFor("all_navigator/accomplished_base");
         Assert.Equal(60, Keeper.total_score);
+        WaitFor("all_navigator/go_button/next_button_allstage");
+        Assert.Equal("A", Game.Text("font_accomplished9"));
+        Assert.Equal(30, Game.Script<bike_yao>().yao_health);
+        Assert.False(Game.Shown("all_navigator/continue_button"));
     }
 
     [Fact]
