@@ -18,7 +18,12 @@ public class StageTests
     // Puts a copy of the stage's own item prefab on the road at the rider.
     static GameObject Drop<T>(float x = 2.3f) where T : Component
     {
-        GameObject prefab = Game.Script<item_spawn>().items.First(i => i.GetComponent<T>() != null);
+        return Drop(typeof(T).Name, x);
+    }
+
+    static GameObject Drop(string name, float x = 2.3f)
+    {
+        GameObject prefab = Game.Script<item_spawn>().items.First(i => i.name == name);
         return Object.Instantiate(prefab, new Vector3(x, Rider.transform.position.y, 0), new Quaternion());
     }
 
@@ -142,15 +147,29 @@ public class StageTests
         Assert.Equal(100, lol.enemy_health);
     }
 
-    [Fact]
-    public void ThrowThatFallsToTheRoadCostsTen()
+    // The item falls to the road; brought back to the rider, it is grabbed again and rises before it falls.
+    [Theory]
+    [InlineData("item_control")]
+    [InlineData("item_controlgas")]
+    [InlineData("item_controlcloth")]
+    public void ThrowThatFallsToTheRoadCostsTenAndARegrabbedItemArcsUpAgain(string name)
     {
         Game.Stage("stage_1");
-        Drop<item_control>();
+        GameObject item = Drop(name);
         GrabAndThrow();
         Game.Play("wait 60");
         Assert.Equal(10, Navigator.min_score4);
         Assert.Equal("SCORE : -10", Game.Text("font_score"));
+        item.transform.position = new Vector3(2.3f, Rider.transform.position.y, 0);
+        Game.Play("send touch_button press_grab", "wait 3", "send touch_button unpress_grab", "wait 5");
+        float held = item.transform.position.y, top = held;
+        Game.Play("send touch_button press_throw");
+        for (int frames = 0; frames < 20; frames++)
+        {
+            Game.Play("wait 1");
+            top = System.Math.Max(top, item.transform.position.y);
+        }
+        Assert.True(top > held + 0.3f);
     }
 
     [Fact]

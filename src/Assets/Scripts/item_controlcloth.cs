@@ -147,6 +147,7 @@ public class item_controlcloth : MonoBehaviour {
 			item_move1 = true;
 			throw1 = false;
 			throw2 = false;
+			timer = 0;
 			cloth_sprite1.SetActive (true);
 			cloth_sprite2.SetActive (false);
 			cloth_sprite3.SetActive (false);

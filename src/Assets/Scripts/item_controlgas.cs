@@ -141,6 +141,7 @@ public class item_controlgas : MonoBehaviour {
 			item_move1 = true;
 			throw1 = false;
 			throw2 = false;
+			timer = 0;
 		}
 		
 		if (ready_hit == true) {

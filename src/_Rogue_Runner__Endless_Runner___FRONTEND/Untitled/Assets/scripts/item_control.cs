@@ -147,6 +147,7 @@ public class item_control : MonoBehaviour {
             item_move1 = true;
             throw1 = false;
             throw2 = false;
+            timer = 0;
 
         }
 
