@@ -158,7 +158,7 @@ public class aim3 : MonoBehaviour
             
             if (timer_blinking2 > 20 && timer_blinking2 <= 30f)
                   {
-                if (!soundplayed)
+                if (!soundplayed && enemy_script.enemy_health > 0)
                 {
                     target_sound.Play();
                     soundplayed = true;

@@ -214,16 +214,21 @@ public class StageTests
     }
 
     [Fact]
-    public void EnemyAtNoHealthDiesLosesItsCollidersAndCounts()
+    public void EnemyAtNoHealthDiesLosesItsCollidersAndItsTargetSoundAndCounts()
     {
         Game.Stage("stage_1");
+        Alongside();
         enemy_ai lol = Game.Script<enemy_ai>();
         lol.enemy_health = 0;
         Game.Play("wait 1");
         Assert.Equal(1, Navigator.enemy_die);
         Assert.False(Game.Shown("enemy/coll2_lol"));
         Assert.True(Game.Shown("enemy/health0"));
-        Game.Play("wait 60");
+        for (int frames = 0; frames < 60; frames++)
+        {
+            Game.Play("wait 1");
+            Assert.False(Game.Script<aim>().target_sound.isPlaying);
+        }
         Assert.False(lol.enabled);
         Assert.False(lol.GetComponent<BoxCollider2D>().enabled);
         Assert.Equal(1, Navigator.enemy_die);

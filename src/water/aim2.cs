@@ -129,7 +129,7 @@ public class aim2 : MonoBehaviour
             }
             if (timer_blinking2 > 20 && timer_blinking2 <= 30) {
                 //防止警示音连续播放
-                if(soundplayed == false) {
+                if(soundplayed == false && enemy_script.enemy_health > 0) {
                     target_sound.Play();
                     soundplayed = true;
                 }

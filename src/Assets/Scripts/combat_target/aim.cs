@@ -171,7 +171,7 @@ public class aim : MonoBehaviour {
                 target_sound.Stop();
             }
             if (timer_blinking2 > 20 && timer_blinking2 <= 30){
-                if (soundplayed == false){
+                if (soundplayed == false && enemy_script.enemy_health > 0){
                     target_sound.Play();
                     soundplayed = true;
                 }
