@@ -36,7 +36,7 @@ public class StageEndTests
     }
 
     [Fact]
-    public void BeatingTheEnemiesBringsTheFinishLineTheBoardTheTallyAndTheRank()
+    public void BeatingTheEnemiesBringsTheFinishLineTheSlowingBackgroundTheBoardTheTallyAndTheRank()
     {
         Game.Stage("stage_1");
         Navigator.score1 = 30;
@@ -48,6 +48,8 @@ public class StageEndTests
         Assert.False(Game.Shown("finish_line/finish"));
         Game.Play("wait 1");
         Assert.True(Game.Shown("finish_line/finish"));
+        Material background = Game.Script<bg_scroll>().GetComponent<Renderer>().material;
+        float scrolled = background.mainTextureOffset.x;
         Game.Play("wait 109");
         Assert.False(Game.Shown("all_navigator/accomplished_base"));
         Game.Play("wait 1");
@@ -57,6 +59,7 @@ public class StageEndTests
         Assert.False(Game.Shown("bike_yao/flag_1"));
         Assert.True(Game.Script<finish_line>().stop_bg);
         Game.Play("wait 20");
+        Assert.True(background.mainTextureOffset.x > scrolled);
         Assert.Equal(":   21", Game.Text("font_accomplished3"));
         Assert.Equal(":   10", Game.Text("font_accomplished7"));
         WaitFor("all_navigator/go_button/next_button_allstage");

@@ -21,7 +21,7 @@ public class bg_scroll : MonoBehaviour {
 	void Update () {
         //set level1
         if (bg1run){
-            offset = new Vector2(Time.time * define_speed.bg_speed, 0);
+            offset = new Vector2(offset.x + Time.deltaTime * define_speed.bg_speed, 0);
             GetComponent<Renderer>().material.mainTextureOffset = offset;
             if (finish_script.stop_bg){
                 define_speed.bg_speed = 0.01f;
@@ -29,7 +29,7 @@ public class bg_scroll : MonoBehaviour {
         }
         //set level2
         if (bg2run){
-            offset = new Vector2(Time.time * define_speed.bg2_speed, 0);
+            offset = new Vector2(offset.x + Time.deltaTime * define_speed.bg2_speed, 0);
             GetComponent<Renderer>().material.mainTextureOffset = offset;
             if (finish_script.stop_bg){
                 define_speed.bg2_speed = 0.01f;
@@ -37,7 +37,7 @@ public class bg_scroll : MonoBehaviour {
         }
         //set level3
         if (bg3run){
-            offset = new Vector2(Time.time * define_speed.bg3_speed, 0);
+            offset = new Vector2(offset.x + Time.deltaTime * define_speed.bg3_speed, 0);
             GetComponent<Renderer>().material.mainTextureOffset = offset;
             if (finish_script.stop_bg){
                 define_speed.bg3_speed = 0.01f;
