@@ -57,9 +57,9 @@ public class aim : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         //set default target aim
-        Vector3 target = (enemy_script.target.position - enemy_script.transform.position);
+        Vector3 distance = enemy_script.target.position - enemy_script.transform.position;
         //set if target not near
-        if (Mathf.Abs(target.x) >= enemy_script.maxdistance_x){
+        if (Mathf.Abs(distance.x) >= enemy_script.maxdistance_x){
             //turn on renderer
             green_aim1ren.enabled = true;
             green_aim2ren.enabled = true;
