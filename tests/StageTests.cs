@@ -235,6 +235,22 @@ public class StageTests
     }
 
     [Fact]
+    public void EnemyThatDiesWhileHealingStaysDead()
+    {
+        Game.Stage("stage_1");
+        enemy_ai lol = Game.Script<enemy_ai>();
+        enemy_ai2 gusta = Game.Script<enemy_ai2>();
+        enemy_ai3 troll = Game.Script<enemy_ai3>();
+        lol.add_health = gusta.add_health = troll.add_health = true;
+        lol.timeraddhealth = gusta.timeraddhealth = troll.timeraddhealth = 100;
+        lol.enemy_health = gusta.enemy_health = troll.enemy_health = 0;
+        Game.Play("wait 60");
+        Assert.Equal(new[] { 0, 0, 0 }, new[] { lol.enemy_health, gusta.enemy_health, troll.enemy_health });
+        Assert.False(lol.enabled || gusta.enabled || troll.enabled);
+        Assert.Equal(3, Navigator.enemy_die);
+    }
+
+    [Fact]
     public void TrollThrowsAGrenadeThatCostsTheRiderTen()
     {
         Game.Stage("stage_1");

@@ -333,7 +333,7 @@ public class enemy_ai : MonoBehaviour {
                 add_health = true;
             }
         }
-        if (add_health && enemy_health >= 0)
+        if (add_health && enemy_health > 0)
         {
 			if (soundplayed4 == false) {
 				addhealth_sound.Play ();

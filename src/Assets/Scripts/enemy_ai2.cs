@@ -331,7 +331,7 @@ public class enemy_ai2 : MonoBehaviour {
 				add_health = true;
 			   }	
 		    }
-		if (add_health == true && enemy_health >=0) 
+		if (add_health == true && enemy_health >0) 
 		   {
 			if (soundplayed4 == false) 
 			  {

@@ -404,7 +404,7 @@ public class enemy_ai3 : MonoBehaviour {
 				add_health = true;
 			}
 		}
-		if (add_health && enemy_health >= 0) {					//棒子加血
+		if (add_health && enemy_health > 0) {					//棒子加血
 			if (!soundplayed4) {
 				addhealth_sound.Play ();
 				soundplayed4 = true;
