@@ -62,6 +62,8 @@ public class StageTests
         Game.Play("wait 180");
         Assert.False(Game.Shown("stage_blinking"));
         Assert.Equal("/ TIMER : 3390", Game.Text("font_timer"));
+        Game.Play("wait 1200");
+        Assert.InRange(Game.Script<rocket>().transform.position.y, rocket - 0.4f, rocket + 0.01f);
     }
 
     [Fact]

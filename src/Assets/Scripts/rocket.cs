@@ -67,7 +67,7 @@ public class rocket : MonoBehaviour {
 		{
 			transform.position = new Vector3 (transform.position.x, transform.position.y+0.01f, transform.position.z);
 			timer5 += Time.deltaTime;
-			if (timer5 >= 0.1)
+			if (timer5 >= 0.3)
 			{
 				timer5 = 0;
 				hor5 = false;
