@@ -117,6 +117,7 @@ public class MenuTests
     }
 
     [Theory]
+    [InlineData(-20, "D")]
     [InlineData(0, "D")]
     [InlineData(400, "D")]
     [InlineData(401, "C")]
@@ -127,7 +128,6 @@ public class MenuTests
     public void FinalRankBoundaries(int total, string rank)
     {
         Game.Load("final_score");
-        Game.Play("wait 1");
         Game.Script<score_sistem>().total_score = total;
         Game.Play("wait 1");
         Assert.Equal(rank, GameObject.FindWithTag("final_range").GetComponent<UnityEngine.UI.Text>().text);

@@ -153,6 +153,7 @@ public class StageEndTests
     }
 
     [Theory]
+    [InlineData(1, -10, 0, "D")]
     [InlineData(1, 40, 0, "D")]
     [InlineData(1, 41, 0, "C")]
     [InlineData(1, 80, 0, "C")]

@@ -428,7 +428,7 @@ public class all_navigator : MonoBehaviour
                 timer_rank = 100;
                 if(finscore1==true)
                 {
-                    if(all_score>=0 && all_score<=40)
+                    if(all_score<=40)
                     {
                         font_accomplished9.text = "D";
                     }

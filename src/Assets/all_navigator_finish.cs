@@ -21,7 +21,7 @@ public class all_navigator_finish : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(sistem_score.total_score >= 0 && sistem_score.total_score <= 400)
+        if(sistem_score.total_score <= 400)
         {
             final_range.text = "D";
         }
