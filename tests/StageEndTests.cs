@@ -97,6 +97,18 @@ public class StageEndTests
     }
 
     [Fact]
+    public void AnInterstitialNotLoadedAtTheFirstTryShowsOnceItHasLoaded()
+    {
+        Game.Stage("stage_1");
+        Game.Play("wait 1");
+        admob.Admob.Instance().showInterstitial();
+        BeatTheEnemies();
+        Assert.DoesNotContain("interstitial shown", Game.Play("wait 200"));
+        admob.Admob.Instance().loadInterstitial();
+        Assert.Contains("ad: interstitial shown", Game.Play("wait 120"));
+    }
+
+    [Fact]
     public void NextLoadsTheFollowingStageAndTheLastLeadsToTheFinalScore()
     {
         foreach (int stage in new[] { 1, 12 })

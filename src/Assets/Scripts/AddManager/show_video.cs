@@ -17,8 +17,8 @@ public class show_video : MonoBehaviour {
             timer += 1;
             if (timer >= 120){
                 if (show_vid == false){
+                    show_vid = admob.Admob.Instance().isInterstitialReady();
                     AddManager2.Instance.ShowVideo();
-                    show_vid = true;
                 }
                 timer = 0;
             }
