@@ -100,7 +100,6 @@ public class StageEndTests
     public void AnInterstitialNotLoadedAtTheFirstTryShowsOnceItHasLoaded()
     {
         Game.Stage("stage_1");
-        Game.Play("wait 1");
         admob.Admob.Instance().showInterstitial();
         BeatTheEnemies();
         Assert.DoesNotContain("interstitial shown", Game.Play("wait 200"));
